@@ -1,0 +1,7 @@
+namespace BelroBex
+{
+    public static class ScreenManager
+    {
+        public static ShmupScreen shmupScreen;
+    }
+}
