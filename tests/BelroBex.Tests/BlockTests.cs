@@ -36,6 +36,9 @@ namespace BelroBex.Tests
             BlockFormation.NewFormation(id, screen.Ships, 40);
             List<ShipEntity> blocks = screen.Ships.FindAll(ship => ship.FormationID == id);
             List<(int, int)> shape = Shape(blocks);
+            int y = blocks[0].sprite.rect.Y;
+            Frames(screen, 20);
+            Assert.Equal(y + 10, blocks[0].sprite.rect.Y);
             for (int i = 0; i < 320 && !((Block)blocks[0]).Resting; i++)
                 Frames(screen, 1);
             Assert.Equal(shape, Shape(blocks));
