@@ -30,13 +30,14 @@ namespace BelroBex
         }
         protected override void Update(GameTime gameTime)
         {
-            if (Keyboard.GetState().IsKeyDown(Keys.Escape))
+            KeyboardState keys = Keyboard.GetState();
+            if (keys.IsKeyDown(Keys.Escape))
             {
                 Exit();
             }
             else
             {
-                ScreenManager.shmupScreen.Update(Keyboard.GetState());
+                ScreenManager.shmupScreen.Update(keys);
             }
             base.Update(gameTime);
         }

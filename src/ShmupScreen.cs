@@ -20,7 +20,6 @@ namespace BelroBex
         private Random random = new Random();
         public ShmupScreen()
         {
-            Score = 0;
             player = new Player("Player", 12, 74, 116);
             for (int y = -16; y <= 128; y += 16)
             {
@@ -59,9 +58,9 @@ namespace BelroBex
             if (Frame % Math.Max(40, 200 - 20 * GetLevel()) == 0)
             {
                 if (random.Next(0, 2) == 0)
-                    Ships.Add(new Enemy("Enemy", 8, random.Next(32, 121 - 8), -8));
+                    Ships.Add(new Enemy("Enemy", 8, random.Next(32, 121), -8));
                 else
-                    Ships.Add(new Enemy2("Enemy2", 8, random.Next(32, 121 - 8), -8));
+                    Ships.Add(new Enemy2("Enemy2", 8, random.Next(32, 121), -8));
             }
             if (Frame % Math.Max(120, 400 - 40 * GetLevel()) == 0)
             {
