@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace BelroBex
 {
@@ -63,7 +62,7 @@ namespace BelroBex
         {
             // Touching any colliding ship costs 1 health per frame of contact, limited by the
             // invulnerability window.
-            for (int i = 0; i < Enumerable.Count<ShipEntity>(Ships); i++)
+            for (int i = 0; i < Ships.Count; i++)
             {
                 if (Ships[i].Collides == true && sprite.rect.Intersects(Ships[i].sprite.rect))
                 {

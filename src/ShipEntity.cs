@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace BelroBex
 {
@@ -85,7 +84,7 @@ namespace BelroBex
             bool Increment = false;
             if (InvulnerabilityRemaining <= 0)
             {
-                for (int i = 0; i < Enumerable.Count<Projectile>(Projectiles); i++)
+                for (int i = 0; i < Projectiles.Count; i++)
                 {
                     if (Projectiles[i].BelongsToPlayer && !IsPlayer && sprite.rect.Intersects(Projectiles[i].sprite.rect))
                     {
