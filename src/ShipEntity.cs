@@ -81,7 +81,7 @@ namespace BelroBex
         }
         public void CheckForProjectileHits(List<Projectile> Projectiles)
         {
-            bool Increment = false;
+            bool Hit = false;
             if (InvulnerabilityRemaining <= 0)
             {
                 for (int i = 0; i < Projectiles.Count; i++)
@@ -89,21 +89,21 @@ namespace BelroBex
                     if (Projectiles[i].BelongsToPlayer && !IsPlayer && sprite.rect.Intersects(Projectiles[i].sprite.rect))
                     {
                         TakeDamage(1);
-                        Increment = true;
+                        Hit = true;
                     }
                     if (!Projectiles[i].BelongsToPlayer && IsPlayer && sprite.rect.Intersects(Projectiles[i].sprite.rect))
                     {
                         TakeDamage(1);
-                        Increment = true;
+                        Hit = true;
                     }
-                    if (Increment == true)
+                    if (Hit == true)
                     {
                         // After a hit the shot slot is set to null and then Remove(null) takes out
                         // the first null entry, which is this slot. i-- then revisits the same
                         // index, which now holds the next shot.
                         Projectiles[i] = null;
                         Projectiles.Remove(Projectiles[i]);
-                        Increment = false;
+                        Hit = false;
                         i--;
                     }
                 }
