@@ -25,19 +25,16 @@ namespace BelroBex
             {
                 xPos = 112;
             }
-            // Every block of this formation receives this same FormationID, which is the only
-            // thing tying the four blocks together once they are in Ships.
-            int Count = FormationCount;
             // Next(0, 20) returns 0..19, one value per shape case below, so the default branch is
             // never taken.
-            int i = new Random().Next(0, 20);
+            int Shape = new Random().Next(0, 20);
             Block Block1;
             Block Block2;
             Block Block3;
             Block Block4;
             // Each case builds four 8x8 blocks as offsets from xPos, with negative Y values so the
             // shape starts above the visible area and falls in from the top.
-            switch (i)
+            switch (Shape)
             {
                 case 0:
                     Block1 = new Block("Block", 8, xPos + 8, -16);
@@ -242,14 +239,14 @@ namespace BelroBex
             }
             // FormationID is set after placement so all four blocks of the group carry the same
             // id.
-            Block1.FormationID = Count;
-            Block2.FormationID = Count;
-            Block3.FormationID = Count;
-            Block4.FormationID = Count;
+            Block1.FormationID = FormationCount;
+            Block2.FormationID = FormationCount;
+            Block3.FormationID = FormationCount;
+            Block4.FormationID = FormationCount;
             // Next(0, 9) gives 0..8, and only 0..3 pick a block, so roughly 4 in 9 formations
             // contain exactly one special block and the rest contain none.
-            int j = new Random().Next(0, 9);
-            switch (j)
+            int SpecialBlock = new Random().Next(0, 9);
+            switch (SpecialBlock)
             {
                 case 0:
                     Block1.MakeSpecialBlock();
