@@ -18,10 +18,10 @@ namespace BelroBex
         protected override void LoadContent()
         {
             Globals.spriteBatch = new SpriteBatch(GraphicsDevice);
-            Globals.texture = new Texture2D(GraphicsDevice, 1, 1);
-            Globals.texture.SetData(new Color[] { Color.DarkSlateBlue });
-            Globals.texture1 = new Texture2D(GraphicsDevice, 1, 1);
-            Globals.texture1.SetData(new Color[] { Color.LimeGreen });
+            Globals.HUDBackground = new Texture2D(GraphicsDevice, 1, 1);
+            Globals.HUDBackground.SetData(new Color[] { Color.DarkSlateBlue });
+            Globals.BarFill = new Texture2D(GraphicsDevice, 1, 1);
+            Globals.BarFill.SetData(new Color[] { Color.LimeGreen });
             Globals.Bar = Content.Load<Texture2D>("Texture\\Bar");
             Globals.HUD = Content.Load<Texture2D>("Texture\\HUD");
             Globals.English = Content.Load<SpriteFont>("Font\\English");

@@ -6,8 +6,8 @@ namespace BelroBex
     {
         public static Game1 game;
         public static SpriteBatch spriteBatch;
-        public static Texture2D texture;
-        public static Texture2D texture1;
+        public static Texture2D HUDBackground;
+        public static Texture2D BarFill;
         public static Texture2D Bar;
         public static Texture2D HUD;
         public static SpriteFont English;

@@ -19,12 +19,12 @@ namespace BelroBex
         private static Vector2 ScoreStringPos = new Vector2(97, 129);
         public static void Draw()
         {
-            Globals.spriteBatch.Draw(Globals.texture, Rect, Color.White);
+            Globals.spriteBatch.Draw(Globals.HUDBackground, Rect, Color.White);
             // The bars are 2 pixels per point, so the maximum of 20 fills the full 40-pixel frame.
             HealthRect.Width = 2 * ScreenManager.shmupScreen.player.Health;
             ShieldRect.Width = 2 * ScreenManager.shmupScreen.player.ShieldRemaining;
-            Globals.spriteBatch.Draw(Globals.texture1, HealthRect, Color.White);
-            Globals.spriteBatch.Draw(Globals.texture1, ShieldRect, Color.White);
+            Globals.spriteBatch.Draw(Globals.BarFill, HealthRect, Color.White);
+            Globals.spriteBatch.Draw(Globals.BarFill, ShieldRect, Color.White);
             Globals.spriteBatch.DrawString(Globals.English, "Health:", HealthStringPos, Color.White);
             // Right-aligns the score using an 8-pixel character width, e.g. score 1234 starts at X
             // 160 - 32 = 128.
